@@ -194,7 +194,11 @@ namespace MINEZO.iSBES.WinUI
 		[STAThread]
 		static void Main() 
 		{
-			Application.Run(new MessageForm());
+			System.Data.DataRow row = new Business.Message().GetMessage().Rows[0];
+			MessageForm form = new MessageForm();
+			form.info = row["Message"].ToString();
+			form.link = row["Url"].ToString();
+			Application.Run(form);
 		}
 
 		private void InitInfo()
