@@ -54,6 +54,7 @@ namespace MINEZO.iSBES.Tests
 			Assert.Equal("广州", cities.Rows[0]["CityName"]);
 			int cityID = area.GetCityID("广州");
 			Assert.Equal(cityID, Convert.ToInt32(cities.Rows[0]["CityID"]));
+			Assert.Equal(0, area.GetCityID("南京"));
 
 			Assert.True(area.UpdateCity(cityID, zhejiang, "温州", "浙南"));
 			Assert.Empty(area.GetCity("广东").Rows);
@@ -90,6 +91,16 @@ namespace MINEZO.iSBES.Tests
 		}
 
 		[Fact]
+		public void DataSetHoldsOnlyItsOwnQuery()
+		{
+			AddProvince("广东");
+			DataAccess.DataProcess process = new DataAccess.DataProcess();
+			Assert.Null(process.GetDataSet("SELECT * FROM NoSuchTable"));
+			Assert.Single(process.GetDataSet("SELECT * FROM Province").Tables[0].Rows);
+			Assert.Single(process.GetDataSet("SELECT * FROM Province").Tables[0].Rows);
+		}
+
+		[Fact]
 		public void NullDescriptionIsStoredAsEmptyString()
 		{
 			Assert.True(area.AddProvince("广东", null));
@@ -106,6 +117,7 @@ namespace MINEZO.iSBES.Tests
 			{
 				Assert.False(area.AddProvince("广东", "华南"));
 				Assert.Null(area.GetProvince());
+				Assert.Equal(0, area.GetCityID("广州"));
 				Assert.Null(new Message().GetMessage());
 			}
 			finally

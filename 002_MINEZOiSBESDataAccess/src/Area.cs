@@ -93,7 +93,7 @@ namespace MINEZO.iSBES.DataAccess
 			int  cityID= 0;
 			string strSql="SELECT * FROM City WHERE CityName =?";
 			dt = process.GetDataTable(strSql, new OleDbParameter("@CityName", cityName == null ? string.Empty : cityName));
-			cityID=Convert.ToInt32(dt.Rows[0]["CityID"].ToString());
+			if (dt != null && dt.Rows.Count > 0)cityID=Convert.ToInt32(dt.Rows[0]["CityID"].ToString());
 			return cityID;
 		}
 

@@ -60,6 +60,7 @@ namespace MINEZO.iSBES.DataAccess
 		/// <returns></returns>
 		internal DataSet GetDataSet(string strSql)
 		{
+			ds = new DataSet();
 			try
 			{
 				OleDbDataAdapter odda = new OleDbDataAdapter(strSql,conn);
