@@ -51,10 +51,7 @@ namespace MINEZO.iSBES.Business
 		/// <returns></returns>
 		public int GetCityID(string cityName)
 		{
-			int getCityID = 0;
-			
-			getCityID = area.GetCityID(cityName);
-			return getCityID;
+			return area.GetCityID(cityName);
 		} 		
 		
 		/// <summary>
