@@ -12,7 +12,7 @@ namespace MINEZO.iSBES.WinUI
 	public class MessageForm : System.Windows.Forms.Form
 	{
 		private System.Windows.Forms.Panel plTop;
-		private System.Windows.Forms.Panel plButton;
+		private System.Windows.Forms.Panel plBottom;
 		private System.Windows.Forms.Panel plLeft;
 		private System.Windows.Forms.Panel plRight;
 		private System.Windows.Forms.Panel plWork;
@@ -61,7 +61,7 @@ namespace MINEZO.iSBES.WinUI
 			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(MessageForm));
 			this.plTop = new System.Windows.Forms.Panel();
 			this.btnClose = new System.Windows.Forms.PictureBox();
-			this.plButton = new System.Windows.Forms.Panel();
+			this.plBottom = new System.Windows.Forms.Panel();
 			this.plLeft = new System.Windows.Forms.Panel();
 			this.plRight = new System.Windows.Forms.Panel();
 			this.plWork = new System.Windows.Forms.Panel();
@@ -99,15 +99,15 @@ namespace MINEZO.iSBES.WinUI
 			this.toolTip1.SetToolTip(this.btnClose, "关闭窗口");
 			this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
 			// 
-			// plButton
+			// plBottom
 			// 
-			this.plButton.BackColor = System.Drawing.Color.Transparent;
-			this.plButton.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("plButton.BackgroundImage")));
-			this.plButton.Dock = System.Windows.Forms.DockStyle.Bottom;
-			this.plButton.Location = new System.Drawing.Point(0, 144);
-			this.plButton.Name = "plButton";
-			this.plButton.Size = new System.Drawing.Size(200, 6);
-			this.plButton.TabIndex = 1;
+			this.plBottom.BackColor = System.Drawing.Color.Transparent;
+			this.plBottom.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("plBottom.BackgroundImage")));
+			this.plBottom.Dock = System.Windows.Forms.DockStyle.Bottom;
+			this.plBottom.Location = new System.Drawing.Point(0, 144);
+			this.plBottom.Name = "plBottom";
+			this.plBottom.Size = new System.Drawing.Size(200, 6);
+			this.plBottom.TabIndex = 1;
 			// 
 			// plLeft
 			// 
@@ -176,7 +176,7 @@ namespace MINEZO.iSBES.WinUI
 			this.Controls.Add(this.plWork);
 			this.Controls.Add(this.plRight);
 			this.Controls.Add(this.plLeft);
-			this.Controls.Add(this.plButton);
+			this.Controls.Add(this.plBottom);
 			this.Controls.Add(this.plTop);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
 			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
